@@ -64,8 +64,8 @@ namespace SELRIVEX {
         /// </summary>
         /// <returns>IImagingFactory object</returns>
         private static IImagingFactory CreateIImagingFactory() {
-            // CLSID of the native imaging factory. Every call creates a new factory instance.
-            return (IImagingFactory)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("327ABDA8-072B-11D3-9D7B-0000F81EF32E")));
+            // Every call creates a new factory instance.
+            return new ImagingFactory();
         }
         
         /// <summary>
@@ -95,10 +95,10 @@ namespace SELRIVEX {
             // get image from assembly as stream,
             // copy the stream's buffer to a byte buffer
             // and create image using the CreateImageFromBuffer method.
-            MemoryStream asStream = (MemoryStream)assembly.GetManifestResourceStream(resourceName);
-            // The cast above throws if the resource stream is not a MemoryStream. A missing
-            // resource gives null, which fails here. GetBuffer returns the whole backing array,
-            // which can be longer than the data, so Length is passed as the real size.
+            // A missing resource gives null, which fails here. GetBuffer returns the whole backing
+            // array, which can be longer than the data, so Length is passed as the real size.
+            MemoryStream asStream = new MemoryStream();
+            assembly.GetManifestResourceStream(resourceName).CopyTo(asStream);
             byte[] imgBuffer = asStream.GetBuffer();
             // BufferDisposalFlagNone tells the factory not to free the buffer, because it is a
             // managed array.

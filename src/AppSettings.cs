@@ -14,11 +14,11 @@ namespace SELRIVEX
     public sealed class AppSettings
     {
         /// <summary>
-        /// CodeBase holds the path of the executing assembly, so the settings file sits beside the
-        /// program.
+        /// CodeBase holds the file URI of the executing assembly, so the settings file sits beside
+        /// the program.
         /// </summary>
         static readonly string AppPath = Path.GetDirectoryName(
-                Assembly.GetExecutingAssembly().GetName().CodeBase);
+                new System.Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         static readonly OpenNETCF.AppSettings.SettingsFile settings = new OpenNETCF.AppSettings.SettingsFile(AppPath + @"\AppSettings.xml", true);
         static OpenNETCF.AppSettings.SettingGroup group;
 

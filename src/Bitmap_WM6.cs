@@ -102,6 +102,28 @@ namespace SELRIVEX
         UInt32 GetThumbnail(uint thumbWidth, uint thumbHeight, out IImage thumbImage);
     }
 
+    /// <summary>
+    /// The factory that decodes image files and buffers into IImage objects.
+    /// </summary>
+    [ComImport]
+    [Guid("327ABDA7-072B-11D3-9D7B-0000F81EF32E")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [ComVisible(true)]
+    public interface IImagingFactory
+    {
+        UInt32 CreateImageFromFile(string filename, out IImage image);
+        UInt32 CreateImageFromBuffer(byte[] buffer, uint size, BufferDisposalFlag disposalFlag, out IImage image);
+    }
+
+    /// <summary>
+    /// Filled by IImage.GetImageInfo.
+    /// </summary>
+    public struct ImageInfo
+    {
+        public uint Width;
+        public uint Height;
+    }
+
 
 
     /// <summary>

@@ -53,8 +53,10 @@ namespace SELRIVEX
                .Replace("-", "");
 
             UserService s = new UserService();
+            userIsAuthenticated = false;
             try
             {
+               s.Url = AppSettings.WebServiceUrl + "/" + AppSettings.UserServiceName;
                Cursor.Current = Cursors.WaitCursor;
                user = s.Login(username, password);
                Cursor.Current = Cursors.Default;
