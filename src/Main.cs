@@ -208,9 +208,6 @@ namespace SELRIVEX
                if (signals.Count >= 2)
                    signals.Sort((s1, s2) => -s1.rssi.CompareTo(s2.rssi));
 
-               if (signals.Count < 3)
-                   numberOfAPs = signals.Count;
-
                 // Only the strongest numberOfAPs access points are returned. With five readings of
                 // -45, -50, -60, -70 and -90 dB, the -70 and -90 entries are dropped.
                 return signals.Take(numberOfAPs).ToArray();
