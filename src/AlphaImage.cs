@@ -113,7 +113,9 @@ namespace SELRIVEX {
         /// <param name="surface">Draw surface ie. Control or OffScreen graphic to be drawn on</param>
         /// <param name="destination">bounding rectangle for AlphaImage to fill in</param>
         public void Draw(Graphics surface, Rectangle destination) {
-            // get device content from GDI surface and draw image on it.
+            // get device content from GDI surface and draw image on it. What is still pending on
+            // surface is flushed first, or it may be painted over the image afterwards.
+            surface.Flush();
             IntPtr hdc = surface.GetHdc();
             // The Width and Height of destination are read as the right and bottom edges, not as
             // sizes. No other drawing may go through surface until its hdc is released.

@@ -141,7 +141,7 @@ namespace SELRIVEX
             if (offsetX + this.Width > mapImage.Width)
                offsetX = mapImage.Width - this.Width;
             else
-               if (imgX < 0 && mapImage.Width > this.Width)
+               if (offsetX < 0 && mapImage.Width > this.Width)
                   offsetX = 0;
          }
 
@@ -152,7 +152,7 @@ namespace SELRIVEX
             if (offsetY + this.Height > mapImage.Height)
                offsetY = mapImage.Height - this.Height;
             else
-               if (imgY < 0 && mapImage.Height > this.Height)
+               if (offsetY < 0 && mapImage.Height > this.Height)
                   offsetY = 0;
          }
 

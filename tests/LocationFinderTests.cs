@@ -97,24 +97,26 @@ namespace SELRIVEX.Tests
         [Fact]
         public void ShowOnMapPlacesThePinAtItsCoordinatesAndZoomInLoadsTheNextMap()
         {
-            Search("library");
+            Search("student office");
             Tap("listSearchResults", 0);
             Assert.Empty(Click("ShowTab", "menuItemShowMap"));
             Assert.Same(Get<TabPage>("tabMap"), Get<TabControl>("tabControl").SelectedTab);
-            Assert.Equal("Library", Get<Label>("lblMapDescriptionName").Text);
+            Assert.Equal("Student Office", Get<Label>("lblMapDescriptionName").Text);
 
             MapSheet map = Get<MapSheet>("map");
             Func<Point> pin = () => Ui.Get<List<LocationPin>>(map, "locationPins")[0].Location;
             Func<Point> view = () => new Point(Ui.Get<int>(map, "imgX"), Ui.Get<int>(map, "imgY"));
             Assert.Equal(480, Ui.Get<Image>(map, "mapImage").Width);
-            Assert.Equal(new Point(200 - view().X, 180 - view().Y), pin());
+            // Near the map's corner the view stops at the map's edge.
+            Assert.Equal(Point.Empty, view());
+            Assert.Equal(new Point(60, 60), pin());
 
             ZoomButtons zoom = Ui.Get<ZoomButtons>(map, "zoomButtons");
             MouseEventArgs zoomIn = new MouseEventArgs(MouseButtons.Left, 1, zoom.Left + 5, zoom.Top + 5, 0);
             Assert.Empty(Ui.Modal(() => Ui.Call(map, "PanImage_MouseDown", map, zoomIn)));
             Assert.Equal(1, Ui.Get<int>(map, "zoomLevel"));
             Assert.Equal(960, Ui.Get<Image>(map, "mapImage").Width);
-            Assert.Equal(new Point(400 - view().X, 360 - view().Y), pin());
+            Assert.Equal(new Point(120 - view().X, 120 - view().Y), pin());
         }
 
         [Fact]
