@@ -76,7 +76,12 @@ namespace SELRIVEX
             {
                Cursor.Current = Cursors.Default;
                if (userIsAuthenticated)
+               {
                   new Main(user).ShowDialog();
+                  // Mono does not activate this form again when the dialog closes, so the fields
+                  // are cleared here as well.
+                  Login_Activated(this, EventArgs.Empty);
+               }
             }
          }
       }

@@ -30,6 +30,9 @@ namespace SELRIVEX
         private void menuItemExit_Click(object sender, EventArgs e)
         {
             Application.Exit();
+            // Called from this modal dialog, Application.Exit leaves Mono's message loop of the
+            // Login form running with no window, so the process is ended here.
+            Environment.Exit(0);
         }
 
         private void menuItemLogout_Click(object sender, EventArgs e)

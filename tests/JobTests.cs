@@ -80,10 +80,17 @@ namespace SELRIVEX.Tests
                 Ui.Call(form, "menuItemLogout_Click", null, EventArgs.Empty);
             });
             Assert.Equal("Hi John Doe!", welcome);
+            Assert.Equal("", Ui.Get<TextBox>(login, "txtUsername").Text + Ui.Get<TextBox>(login, "txtPassword").Text);
 
+            Ui.Get<TextBox>(login, "txtUsername").Text = "jdoe";
             Ui.Get<TextBox>(login, "txtPassword").Text = "wrong";
             Assert.Equal(new[] { "Incorrect login" },
                 Captions(Ui.Modal(() => Ui.Call(login, "btnLogin_Click", null, EventArgs.Empty))));
+
+            string url = AppSettings.WebServiceUrl;
+            AppSettings.WebServiceUrl = "http://localhost:1/webservices/";
+            Assert.Equal(new[] { "Error" }, Captions(Ui.Modal(() => Ui.Call(login, "btnLogin_Click", null, EventArgs.Empty))));
+            AppSettings.WebServiceUrl = url;
             login.Dispose();
         }
 
