@@ -121,6 +121,12 @@ namespace SELRIVEX.Tests
                 .Invoke(target, args);
         }
 
+        public static string[][] Rows(ListView list)
+        {
+            return list.Items.Cast<ListViewItem>()
+                .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+        }
+
         public static T Get<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic)

@@ -29,12 +29,6 @@ namespace SELRIVEX.Tests
             return dialogs.Select(f => f.Text).ToArray();
         }
 
-        private static string[][] Rows(ListView list)
-        {
-            return list.Items.Cast<ListViewItem>()
-                .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
-        }
-
         [Fact]
         public void FirstStartOpensSettingsAndSaveHidesTheReminder()
         {
@@ -124,12 +118,12 @@ namespace SELRIVEX.Tests
         public void ScheduleListsTheUsersLecturesByDayAndTime()
         {
             Schedule schedule = new Schedule("jdoe");
-            string[][] rows = Rows(Ui.Get<ListView>(schedule, "listSchedule"));
+            string[][] rows = Ui.Rows(Ui.Get<ListView>(schedule, "listSchedule"));
             Assert.Equal(new[] { "Monday", "08:15-09:45", "Algorithms and Data Structures", "Lecture", "Auditorium", "1-14" }, rows[0]);
             Assert.Equal(new[] { "Monday 08:15-09:45", "Monday 10:00-11:30", "Tuesday 08:15-09:45", "Tuesday 12:00-13:30",
                 "Wednesday 08:15-09:45", "Thursday 14:00-15:30", "Friday 10:00-11:00" }, rows.Select(r => r[0] + " " + r[1]));
 
-            Assert.Equal("No lectures found...", Rows(Ui.Get<ListView>(new Schedule("guest"), "listSchedule")).Single()[0]);
+            Assert.Equal("No lectures found...", Ui.Rows(Ui.Get<ListView>(new Schedule("guest"), "listSchedule")).Single()[0]);
         }
 
         [Fact]

@@ -33,8 +33,7 @@ namespace SELRIVEX.Tests
         /// <summary>Runs a handler of the finder; returns the captions of the dialogs it opened.</summary>
         private string[] Click(string handler, string senderField = null, Action<Form> inspect = null)
         {
-            object sender = senderField == null ? null : finder.GetType().GetField(senderField,
-                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(finder);
+            object sender = senderField == null ? null : Get<object>(senderField);
             return Ui.Modal(() => Ui.Call(finder, handler, sender, EventArgs.Empty), inspect).Select(f => f.Text).ToArray();
         }
 
@@ -45,8 +44,7 @@ namespace SELRIVEX.Tests
 
         private string[][] Rows(string list)
         {
-            return Get<ListView>(list).Items.Cast<ListViewItem>()
-                .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+            return Ui.Rows(Get<ListView>(list));
         }
 
         /// <summary>

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using SELRIVEX.webservices.announcements;
 using SELRIVEX.webservices.location;
@@ -45,6 +46,11 @@ namespace CampusServer
             foreach (Place place in data.Places)
                 place.Location = Copy(place.Location);
             return data;
+        }
+
+        public User FindUser(string username)
+        {
+            return Users.FirstOrDefault(u => string.Equals(u.Username, username, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>

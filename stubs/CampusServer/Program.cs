@@ -64,8 +64,9 @@ namespace CampusServer
 
         private static void ServeMap(HttpListenerContext context)
         {
-            string path = Path.Combine(Path.Combine(baseDirectory, "maps"), LastSegment(context));
-            if (LastSegment(context).Length == 0 || !File.Exists(path))
+            string file = LastSegment(context);
+            string path = Path.Combine(Path.Combine(baseDirectory, "maps"), file);
+            if (file.Length == 0 || !File.Exists(path))
             {
                 context.Response.StatusCode = 404;
                 return;

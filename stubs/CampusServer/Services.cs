@@ -23,7 +23,7 @@ namespace CampusServer
         {
             UserProfile profile = new UserProfile();
             profile.Username = username;
-            User user = data.Users.FirstOrDefault(u => string.Equals(u.Username, username, StringComparison.OrdinalIgnoreCase));
+            User user = data.FindUser(username);
             if (user != null && string.Equals(user.PasswordHash, password, StringComparison.OrdinalIgnoreCase))
             {
                 profile.Name = user.Name;
@@ -136,10 +136,11 @@ namespace CampusServer
                     int difference = RssiOf(vector, bssid) - RssiOf(fingerprint, bssid);
                     sum += difference * difference;
                 }
-                if (Math.Sqrt(sum) < nearestDistance)
+                double distance = Math.Sqrt(sum);
+                if (distance < nearestDistance)
                 {
                     nearest = place;
-                    nearestDistance = Math.Sqrt(sum);
+                    nearestDistance = distance;
                 }
             }
             return nearest;
@@ -194,7 +195,7 @@ namespace CampusServer
         /// </summary>
         public Appointment[] GetLectures(string username)
         {
-            User user = data.Users.FirstOrDefault(u => string.Equals(u.Username, username, StringComparison.OrdinalIgnoreCase));
+            User user = data.FindUser(username);
             return user == null ? new Appointment[0] : user.Lectures;
         }
 
