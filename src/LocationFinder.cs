@@ -1044,7 +1044,9 @@ namespace SELRIVEX
             else if (source == menuItemStdSearch || source == linkShowStandardSearch)
             {
                 // Changing search mode clears all results, drops the map tab and removes the other
-                // search tab. Only one search tab is ever shown at a time.
+                // search tab. Only one search tab is ever shown at a time. The focus goes to the tab
+                // control first, so no focused control sits on a page while it is removed.
+                ActiveControl = tabControl;
                 linkResetSearchResults_Click(null, new System.EventArgs());
 
                 if (tabControl.TabPages.Contains(tabMap))
@@ -1061,6 +1063,7 @@ namespace SELRIVEX
             }
             else if (source == menuItemCtxSearch || source == linkShowContextual)
             {
+                ActiveControl = tabControl;
                 linkResetSearchResults_Click(null, new System.EventArgs());
 
                 if (tabControl.TabPages.Contains(tabMap))

@@ -140,6 +140,20 @@ namespace SELRIVEX.Tests
         }
 
         [Fact]
+        public void SwitchingSearchModeWorksWithTheFocusOnTheSearchTab()
+        {
+            finder.ActiveControl = Get<TextBox>("txtLocNameSearch");
+            Assert.Empty(Click("ShowTab", "menuItemCtxSearch"));
+            Assert.Same(Get<TabPage>("tabSearchContextual"), Ui.Get<TabPage>(finder, "currentTab"));
+            Assert.Single(Get<TabControl>("tabControl").TabPages);
+
+            finder.ActiveControl = Get<ComboBox>("comboCtxSearch");
+            Assert.Empty(Click("ShowTab", "linkShowStandardSearch"));
+            Assert.Same(Get<TabPage>("tabSearch"), Ui.Get<TabPage>(finder, "currentTab"));
+            Assert.Same(Get<TabPage>("tabSearch"), Get<RadioButton>("radioWifiStatus").Parent);
+        }
+
+        [Fact]
         public void WhereAmIShowsTheCurrentPlaceOrOffersARetry()
         {
             Assert.Empty(Click("ShowTab", "menuItemWhere"));
