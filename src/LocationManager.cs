@@ -296,7 +296,10 @@ namespace SELRIVEX
             location.Name = txtName.Text;
             location.Description = txtDescription.Text;
             location.Keywords = txtKeywords.Text;
-            location.Floor = (int)numFloor.Value;
+            // Mono's NumericUpDown does not take typed text into Value, so the floor is read from
+            // the box's text, which the arrows update too; Value stands where the text is no number.
+            int floor;
+            location.Floor = int.TryParse(numFloor.Text, out floor) ? floor : (int)numFloor.Value;
             location.LocationType = (LocationTypes)Enum.Parse(typeof(LocationTypes), ((string)comboType.SelectedItem).Replace(' ', '_'));
             location.MapData = new MapStruct();
             location.MapData.mapArray = SplitEntries(txtMaps.Text);

@@ -133,6 +133,8 @@ namespace SELRIVEX.Tests
             LocationManager manager = new LocationManager();
             Ui.Get<TextBox>(manager, "txtName").Text = "Test Room";
             Ui.Get<TextBox>(manager, "txtKeywords").Text = "quiet testing";
+            // Under Mono, typing into the box changes its text but not its Value, as this does.
+            Ui.Get<NumericUpDown>(manager, "numFloor").Text = "1";
             Ui.Get<ComboBox>(manager, "comboType").SelectedIndex = (int)LocationTypes.Meeting_Room;
             Ui.Get<TextBox>(manager, "txtMaps").Text = "campus-0.png; campus-1.png";
             Ui.Get<TextBox>(manager, "txtPoints").Text = "100,50; 200,100";
@@ -141,8 +143,8 @@ namespace SELRIVEX.Tests
 
             LocationService service = new LocationService { Url = AppSettings.WebServiceUrl + "/" + AppSettings.LocationServiceName };
             Location added = service.GetLocationByName("quiet").Single();
-            Assert.Equal(new object[] { "Test Room", LocationTypes.Meeting_Room, "campus-1.png", "200,100" },
-                new object[] { added.Name, added.LocationType, added.MapData.mapArray[1], added.MapData.coordinateArray[1] });
+            Assert.Equal(new object[] { "Test Room", 1, LocationTypes.Meeting_Room, "campus-1.png", "200,100" },
+                new object[] { added.Name, added.Floor, added.LocationType, added.MapData.mapArray[1], added.MapData.coordinateArray[1] });
             Assert.Equal("Test Room", service.GetLocationByFingerprint(new WiFi().signalVector).Name);
         }
 
