@@ -57,7 +57,7 @@ namespace SELRIVEX
         private System.Windows.Forms.Panel panelMapOverlay;
         private WiFi wifiHelper = new WiFi();
         /// <summary>
-        /// -1 means no result row is selected; ShowDescriptionPopup checks for it.
+        /// -1 means no result row is selected; ShowDescriptionPopup and ShowTab check for it.
         /// </summary>
         private int selectedLocationIdx = -1;
         private System.Windows.Forms.TabPage tabSearchContextual;
@@ -1002,11 +1002,11 @@ namespace SELRIVEX
                 }
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             }
-            else if (source == menuItemShowMap)
+            else if (source == menuItemShowMap && selectedLocationIdx >= 0)
             {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                // Relies on selectedLocationIdx having just been set by ShowContextMenu, which
-                // opens this menu.
+                // selectedLocationIdx is set by ShowContextMenu when a row is tapped. A tap-and-hold
+                // opens this menu without it, and after Reset, a new search or a mode switch it is -1.
                 SELRIVEX.webservices.location.Location loc = matchingLocations[selectedLocationIdx];
 
                 map.ClearLocations();
@@ -1229,6 +1229,7 @@ namespace SELRIVEX
                     // Cleared before the call, so after a failed call the previous results can no
                     // longer be opened from the list. ShowContextMenu checks for null.
                     matchingLocations = null;
+                    selectedLocationIdx = -1;
                     try
                     {
                         matchingLocations = locationService.GetLocationByName(locationName);
@@ -1429,6 +1430,7 @@ namespace SELRIVEX
 
                     // Cleared first for the same reason as in btnSearchLocations_Click.
                     matchingLocations = null;
+                    selectedLocationIdx = -1;
                     try
                     {
                         matchingLocations = locationService.GetNearbyLocations(
@@ -1492,6 +1494,7 @@ namespace SELRIVEX
             // Also called when switching search mode, so results from one mode are never shown or
             // opened in the other.
             matchingLocations = null;
+            selectedLocationIdx = -1;
         }
     }
 }

@@ -72,6 +72,24 @@ namespace SELRIVEX
          int idx = locations.IndexOf(location);
          Controls.Remove(locationPins[idx]);
          locationPins.RemoveAt(idx);
+         // Later indices move down by one. A removed selection takes its map along, as in
+         // ClearLocations, and a removed line end drops the line.
+         if (selectedLocationIndex == idx)
+         {
+            selectedLocationIndex = -1;
+            mapImage = null;
+         }
+         else if (selectedLocationIndex > idx)
+            selectedLocationIndex--;
+         if (lineStartIdx == idx || lineEndIdx == idx)
+            lineStartIdx = lineEndIdx = -1;
+         else
+         {
+            if (lineStartIdx > idx)
+               lineStartIdx--;
+            if (lineEndIdx > idx)
+               lineEndIdx--;
+         }
          return locations.Remove(location);
       }
 
@@ -80,6 +98,9 @@ namespace SELRIVEX
          zoomLevel = 0;
          selectedLocationIndex = -1;
          lineStartIdx = lineEndIdx = -1;
+         // The map belongs to the selected location, so it goes too; without a map the zoom
+         // buttons and panning do nothing.
+         mapImage = null;
          locations.Clear();
          foreach (LocationPin item in locationPins)
             Controls.Remove(item);
@@ -380,6 +401,10 @@ namespace SELRIVEX
 
       protected override void OnPaint(PaintEventArgs e)
       {
+         // No map is loaded before a location is selected, nor after ClearLocations.
+         if (mapImage == null)
+            return;
+
          if (Height > mapImage.Height)
             yOffset = Height / 2 - mapImage.Height / 2;
          else

@@ -81,6 +81,11 @@ namespace SELRIVEX.Tests
             Click("ShowDescriptionPopup", null, popup => details = Ui.Get<Label>(popup, "lblText").Text);
             Assert.StartsWith("Name: Computer Lab 2" + Environment.NewLine + "Description: ", details);
             Assert.EndsWith("Floor: -1" + Environment.NewLine + "Type: Computer Lab", details);
+
+            // After Reset, the menu opened by a tap-and-hold has no row to show on the map.
+            Click("linkResetSearchResults_Click");
+            Assert.Empty(Click("ShowTab", "menuItemShowMap"));
+            Assert.Single(Get<TabControl>("tabControl").TabPages);
         }
 
         [Fact]
@@ -115,6 +120,15 @@ namespace SELRIVEX.Tests
             Assert.Equal(1, Ui.Get<int>(map, "zoomLevel"));
             Assert.Equal(960, Ui.Get<Image>(map, "mapImage").Width);
             Assert.Equal(new Point(120 - view().X, 120 - view().Y), pin());
+
+            // A map that cannot be loaded clears the map tab; it is still painted, and zoom does nothing.
+            string mapUrl = AppSettings.MapUrl;
+            AppSettings.MapUrl = "http://localhost:1/maps/";
+            string[] dialogs = Click("ShowTab", "menuItemShowMap");
+            AppSettings.MapUrl = mapUrl;
+            Assert.Equal(new[] { "Map missing" }, dialogs);
+            map.Refresh();
+            Assert.Empty(Ui.Modal(() => Ui.Call(map, "PanImage_MouseDown", map, zoomIn)));
         }
 
         [Fact]
