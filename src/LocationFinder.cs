@@ -198,7 +198,7 @@ namespace SELRIVEX
             this.lblMapDescriptionDesc = new System.Windows.Forms.Label();
             this.lblMapDescriptionName = new System.Windows.Forms.Label();
             this.inputPanel = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
-            this.timer = new System.Windows.Forms.Timer();
+            this.timer = new System.Windows.Forms.Timer(this.components);
             this.panel2 = new System.Windows.Forms.Panel();
             this.linkLabel5 = new System.Windows.Forms.LinkLabel();
             this.label19 = new System.Windows.Forms.Label();
@@ -1279,9 +1279,10 @@ namespace SELRIVEX
         /// </summary>
         private int CalculateLabelHeight(System.Windows.Forms.Label label)
         {
-            float fontHeight = AutoScaleDimensions.Height / 96f;
+            float fontHeight = CurrentAutoScaleDimensions.Height / 96f;
             Graphics g = CreateGraphics();
             SizeF sf = g.MeasureString(label.Text, label.Font);
+            g.Dispose();
             int lines = (int) (sf.Width / (label.Width - 5)) + 1;
             return System.Convert.ToInt32(lines * fontHeight * 14);
         }
@@ -1353,10 +1354,12 @@ namespace SELRIVEX
                     "Floor: " + l.Floor + Environment.NewLine +
                     "Type: " + l.LocationType.ToString().Replace("_", " ");
 
-                new PopUp(desc)
+                PopUp popUp = new PopUp(desc)
                 {
                     Title = "Location Details"
-                }.ShowDialog();
+                };
+                popUp.ShowDialog();
+                popUp.Dispose();
             }
         }
 

@@ -16,6 +16,10 @@ namespace SELRIVEX
 		System.ComponentModel.Container components = null;
 		private Point[] coordinateArray;
 		private Point oldLocation = new Point(0,0);
+		/// <summary>
+		/// The parent whose Paint event Parent_Paint is attached to.
+		/// </summary>
+		private Control paintedParent;
 
 		public LocationPin(Point[] coordinateArray)
 		{
@@ -28,6 +32,9 @@ namespace SELRIVEX
 		protected override void OnParentChanged(EventArgs e)
 		{
 			base.OnParentChanged(e);
+			if(paintedParent!=null)
+				paintedParent.Paint -= new PaintEventHandler(Parent_Paint);
+			paintedParent = Parent;
 			if(Parent!=null)
 				Parent.Paint += new PaintEventHandler(Parent_Paint);
 		}

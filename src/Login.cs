@@ -77,7 +77,9 @@ namespace SELRIVEX
                Cursor.Current = Cursors.Default;
                if (userIsAuthenticated)
                {
-                  new Main(user).ShowDialog();
+                  Main main = new Main(user);
+                  main.ShowDialog();
+                  main.Dispose();
                   // Mono does not activate this form again when the dialog closes, so the fields
                   // are cleared here as well.
                   Login_Activated(this, EventArgs.Empty);
@@ -128,6 +130,7 @@ namespace SELRIVEX
       {
          Configuration config = new Configuration();
          config.ShowDialog();
+         config.Dispose();
       }
 
 

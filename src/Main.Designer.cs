@@ -38,6 +38,7 @@ namespace SELRIVEX
 
         private void InitializeComponent()
         {
+            this.components = new global::System.ComponentModel.Container();
             global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(Main));
             this.mainMenu = new global::System.Windows.Forms.MainMenu();
             this.menuItem1 = new global::System.Windows.Forms.MenuItem();
@@ -58,7 +59,7 @@ namespace SELRIVEX
             this.radioWifiStatus = new global::System.Windows.Forms.RadioButton();
             this.panel3 = new global::System.Windows.Forms.Panel();
             this.panel4 = new global::System.Windows.Forms.Panel();
-            this.timer = new global::System.Windows.Forms.Timer();
+            this.timer = new global::System.Windows.Forms.Timer(this.components);
             this.pictureInfoIcon = new global::System.Windows.Forms.PictureBox();
             this.panel1.SuspendLayout();
             this.panel3.SuspendLayout();

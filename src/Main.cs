@@ -50,6 +50,7 @@ namespace SELRIVEX
             Cursor.Current = Cursors.WaitCursor;
             Schedule schedule = new Schedule(user.Username);
             schedule.ShowDialog();
+            schedule.Dispose();
         }
 
         private void btnLocationFinder_Click(object sender, EventArgs e)
@@ -57,6 +58,7 @@ namespace SELRIVEX
             Cursor.Current = Cursors.WaitCursor;
             LocationFinder locations = new LocationFinder();
             locations.ShowDialog();
+            locations.Dispose();
         }
 
         public static void ShowConnectionError()
@@ -119,7 +121,10 @@ namespace SELRIVEX
         private void mMenuItem_MouseUp(object sender, MouseEventArgs e)
         {
             lblMenuDescription.Text = "Please click on one of the items in the menu below to start.";
+            // The hover image made on MouseDown is no longer shown.
+            Image hoverImage = (sender as PictureBox).Image;
             (sender as PictureBox).Image = tmpImage;
+            hoverImage.Dispose();
         }
 
         private void timer_Tick(object sender, EventArgs e)
@@ -131,6 +136,7 @@ namespace SELRIVEX
         {
             Configuration settings = new Configuration();
             settings.ShowDialog();
+            settings.Dispose();
         }
 
         private void menuItemAddLocation_Click(object sender, EventArgs e)
@@ -138,6 +144,7 @@ namespace SELRIVEX
 
             LocationManager manager = new LocationManager();
             manager.ShowDialog();
+            manager.Dispose();
         }
 
         /// <summary>

@@ -100,6 +100,8 @@ namespace SELRIVEX
          lineStartIdx = lineEndIdx = -1;
          // The map belongs to the selected location, so it goes too; without a map the zoom
          // buttons and panning do nothing.
+         if (mapImage != null)
+            mapImage.Dispose();
          mapImage = null;
          locations.Clear();
          foreach (LocationPin item in locationPins)
@@ -140,12 +142,16 @@ namespace SELRIVEX
             WebRequest req = WebRequest.Create(AppSettings.MapUrl + maps[zoomLevel]);
             WebResponse response = req.GetResponse();
             Stream stream = response.GetResponseStream();
-            mapImage = new Bitmap(stream);
+            Bitmap bitmap = new Bitmap(stream);
+            if (mapImage != null)
+               mapImage.Dispose();
+            mapImage = bitmap;
             stream.Close();
             response.Close();
          }
          catch (Exception)
          {
+            Cursor.Current = Cursors.Default;
             return false;
          }
 
@@ -396,6 +402,9 @@ namespace SELRIVEX
          // Height adjuster
          if (this.Height > mapImage.Height)
             imgY = 0;
+         // Width adjuster
+         if (this.Width > mapImage.Width)
+            imgX = 0;
          return true;
       }
 
@@ -412,7 +421,7 @@ namespace SELRIVEX
 
          Rectangle rect1 = this.ClientRectangle;
          Rectangle rect = new Rectangle(rect1.X, ClientRectangle.Y + yOffset, ClientRectangle.Width, ClientRectangle.Height);
-         e.Graphics.FillRectangle(new SolidBrush(Color.White), ClientRectangle);
+         e.Graphics.FillRectangle(Brushes.White, ClientRectangle);
          e.Graphics.DrawImage(mapImage, rect, new Rectangle(imgX, imgY, Width, Height), GraphicsUnit.Pixel);
 
          locationPins.ForEach(pin =>
@@ -428,7 +437,8 @@ namespace SELRIVEX
             Rectangle rec = locationPins[selectedLocationIndex].Bounds;
             Rectangle rec1 = new Rectangle(rec.X - rec.Width, rec.Y - rec.Height - 7 + yOffset,
                rec.Height + 10, rec.Height + 10);
-            e.Graphics.DrawEllipse(new Pen(Color.Yellow, 4), rec1);
+            using (Pen pen = new Pen(Color.Yellow, 4))
+               e.Graphics.DrawEllipse(pen, rec1);
          }
 
          if (lineStartIdx != lineEndIdx)
@@ -440,11 +450,12 @@ namespace SELRIVEX
             {
                Point startPoint = start.Location;
                Point endPoint = end.Location;
-               e.Graphics.DrawLine(new Pen(Color.Yellow, 4),
-                  startPoint.X,
-                  startPoint.Y,
-                  endPoint.X,
-                  endPoint.Y);
+               using (Pen pen = new Pen(Color.Yellow, 4))
+                  e.Graphics.DrawLine(pen,
+                     startPoint.X,
+                     startPoint.Y,
+                     endPoint.X,
+                     endPoint.Y);
             }
          }
       }

@@ -10,6 +10,10 @@ namespace SELRIVEX
 	{
 		AlphaImage _image;
 		private System.ComponentModel.IContainer components;
+		/// <summary>
+		/// The parent whose Paint event Parent_Paint is attached to.
+		/// </summary>
+		private Control paintedParent;
 
 		public ZoomButtons(Point location)
 		{
@@ -23,6 +27,9 @@ namespace SELRIVEX
 		protected override void OnParentChanged(EventArgs e)
 		{
 			base.OnParentChanged(e);
+			if (paintedParent != null)
+				paintedParent.Paint -= new PaintEventHandler(Parent_Paint);
+			paintedParent = Parent;
 			if (Parent != null)
 			{
 				// The image appears only when the parent repaints, because drawing happens in the
