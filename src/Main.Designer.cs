@@ -111,7 +111,7 @@ namespace SELRIVEX
             this.mMenuAnnouncements.Size = new global::System.Drawing.Size(150, 105);
             this.mMenuAnnouncements.SizeMode = global::System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.mMenuAnnouncements.Click += new global::System.EventHandler(this.btnAnnouncements_Click);
-            this.mMenuAnnouncements.MouseDown += new global::System.Windows.Forms.MouseEventHandler(this.mMenuItem_Hover);
+            this.mMenuAnnouncements.MouseDown += new global::System.Windows.Forms.MouseEventHandler(this.mMenuItem_MouseDown);
             this.mMenuAnnouncements.MouseUp += new global::System.Windows.Forms.MouseEventHandler(this.mMenuItem_MouseUp);
             // 
             // panel1
@@ -134,7 +134,7 @@ namespace SELRIVEX
             this.mMenuSchedule.Size = new global::System.Drawing.Size(150, 105);
             this.mMenuSchedule.SizeMode = global::System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.mMenuSchedule.Click += new global::System.EventHandler(this.btnSchedule_Click);
-            this.mMenuSchedule.MouseDown += new global::System.Windows.Forms.MouseEventHandler(this.mMenuItem_Hover);
+            this.mMenuSchedule.MouseDown += new global::System.Windows.Forms.MouseEventHandler(this.mMenuItem_MouseDown);
             this.mMenuSchedule.MouseUp += new global::System.Windows.Forms.MouseEventHandler(this.mMenuItem_MouseUp);
             // 
             // mMenuSearch
@@ -145,7 +145,7 @@ namespace SELRIVEX
             this.mMenuSearch.Size = new global::System.Drawing.Size(150, 105);
             this.mMenuSearch.SizeMode = global::System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.mMenuSearch.Click += new global::System.EventHandler(this.btnLocationFinder_Click);
-            this.mMenuSearch.MouseDown += new global::System.Windows.Forms.MouseEventHandler(this.mMenuItem_Hover);
+            this.mMenuSearch.MouseDown += new global::System.Windows.Forms.MouseEventHandler(this.mMenuItem_MouseDown);
             this.mMenuSearch.MouseUp += new global::System.Windows.Forms.MouseEventHandler(this.mMenuItem_MouseUp);
             // 
             // lblWelcome

@@ -94,7 +94,7 @@ namespace SELRIVEX
         /// On MouseDown the tile's image is stored in tmpImage, and MouseUp puts it back. Because
         /// there is one shared slot, only one pressed tile can be restored correctly at a time.
         /// </summary>
-        private void mMenuItem_Hover(object sender, MouseEventArgs e)
+        private void mMenuItem_MouseDown(object sender, MouseEventArgs e)
         {
             // A sender with any other name leaves both the label and the images unchanged.
             switch ((sender as PictureBox).Name)

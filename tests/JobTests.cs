@@ -102,7 +102,7 @@ namespace SELRIVEX.Tests
             PictureBox tile = Ui.Get<PictureBox>(main, "mMenuSchedule");
             Image image = tile.Image;
             MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
-            Ui.Call(main, "mMenuItem_Hover", tile, press);
+            Ui.Call(main, "mMenuItem_MouseDown", tile, press);
             Assert.Equal("A dynamically generated schedule of your weekly lectures and exercises.",
                 Ui.Get<Label>(main, "lblMenuDescription").Text);
             Assert.NotSame(image, tile.Image);
