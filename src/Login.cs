@@ -48,17 +48,16 @@ namespace SELRIVEX
          {
             string username = this.txtUsername.Text;
             SHA1 hash = new SHA1CryptoServiceProvider();
-            Encoding enc = (Encoding)Encoding.Default;
-            string password = BitConverter.ToString(hash.ComputeHash(enc.GetBytes(this.txtPassword.Text)))
+            string password = BitConverter.ToString(hash.ComputeHash(Encoding.Default.GetBytes(this.txtPassword.Text)))
                .Replace("-", "");
 
-            UserService s = new UserService();
+            UserService userService = new UserService();
             userIsAuthenticated = false;
             try
             {
-               s.Url = AppSettings.WebServiceUrl + "/" + AppSettings.UserServiceName;
+               userService.Url = AppSettings.WebServiceUrl + "/" + AppSettings.UserServiceName;
                Cursor.Current = Cursors.WaitCursor;
-               user = s.Login(username, password);
+               user = userService.Login(username, password);
                Cursor.Current = Cursors.Default;
                if (user == null)
                   MessageBox.Show("An error occured: unable to connect to database server.", "Database error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
