@@ -957,11 +957,9 @@ namespace SELRIVEX
 
         private void ShowTab(object sender, System.EventArgs e)
         {
-            object source = sender;
             TabPage tabPage = null;
-            int tabIdx = 0;
 
-            if (source == menuItemWhere)
+            if (sender == menuItemWhere)
             {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 currentPos = GetCurrentLocation();
@@ -996,13 +994,13 @@ namespace SELRIVEX
                         case DialogResult.Ignore:
                             break;
                         case DialogResult.Retry:
-                            ShowTab(source, new EventArgs());
+                            ShowTab(sender, new EventArgs());
                             break;
                     }
                 }
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             }
-            else if (source == menuItemShowMap && selectedLocationIdx >= 0)
+            else if (sender == menuItemShowMap && selectedLocationIdx >= 0)
             {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 // selectedLocationIdx is set by ShowContextMenu when a row is tapped. A tap-and-hold
@@ -1041,7 +1039,7 @@ namespace SELRIVEX
                 tabPage = tabMap;
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             }
-            else if (source == menuItemStdSearch || source == linkShowStandardSearch)
+            else if (sender == menuItemStdSearch || sender == linkShowStandardSearch)
             {
                 // Changing search mode clears all results, drops the map tab and removes the other
                 // search tab. Only one search tab is ever shown at a time. The focus goes to the tab
@@ -1055,13 +1053,10 @@ namespace SELRIVEX
                 tabPage = tabSearch;
 
                 if (tabControl.TabPages.Contains(tabSearchContextual))
-                {
-                    tabIdx = tabControl.TabPages.IndexOf(tabSearchContextual);
-                    tabControl.TabPages.RemoveAt(tabIdx);
-                }
+                    tabControl.TabPages.RemoveAt(tabControl.TabPages.IndexOf(tabSearchContextual));
 
             }
-            else if (source == menuItemCtxSearch || source == linkShowContextual)
+            else if (sender == menuItemCtxSearch || sender == linkShowContextual)
             {
                 ActiveControl = tabControl;
                 linkResetSearchResults_Click(null, new System.EventArgs());
@@ -1072,10 +1067,7 @@ namespace SELRIVEX
                 tabPage = tabSearchContextual;
 
                 if (tabControl.TabPages.Contains(tabSearch))
-                {
-                    tabIdx = tabControl.TabPages.IndexOf(tabSearch);
-                    tabControl.TabPages.RemoveAt(tabIdx);
-                }
+                    tabControl.TabPages.RemoveAt(tabControl.TabPages.IndexOf(tabSearch));
                 
             }
 
@@ -1151,7 +1143,7 @@ namespace SELRIVEX
                 {
                     // One Wi-Fi status control is shared by both search tabs. It is moved to
                     // whichever one becomes current.
-                    radioWifiStatus.Parent = (Control)currentTab;
+                    radioWifiStatus.Parent = currentTab;
                     Main.UpdateWifiIndicator(radioWifiStatus);
                 }
 
@@ -1279,12 +1271,12 @@ namespace SELRIVEX
         /// </summary>
         private int CalculateLabelHeight(System.Windows.Forms.Label label)
         {
-            float fontHeight = CurrentAutoScaleDimensions.Height / 96f;
+            float dpiScale = CurrentAutoScaleDimensions.Height / 96f;
             Graphics g = CreateGraphics();
-            SizeF sf = g.MeasureString(label.Text, label.Font);
+            SizeF textSize = g.MeasureString(label.Text, label.Font);
             g.Dispose();
-            int lines = (int) (sf.Width / (label.Width - 5)) + 1;
-            return System.Convert.ToInt32(lines * fontHeight * 14);
+            int lines = (int) (textSize.Width / (label.Width - 5)) + 1;
+            return System.Convert.ToInt32(lines * dpiScale * 14);
         }
 
         private SELRIVEX.webservices.location.Location GetCurrentLocation()
