@@ -244,7 +244,7 @@ namespace SELRIVEX
 
       }
 
-      private void PanImage_MouseDown(object Sender, MouseEventArgs e)
+      private void PanImage_MouseDown(object sender, MouseEventArgs e)
       {
          // Check for not having a map. If there is no map then we don't
          // want to drag the picture around.
@@ -255,13 +255,13 @@ namespace SELRIVEX
          {
             if (locationPins[i].Enabled)
             {
-               Rectangle rec = locationPins[i].Bounds;
-               Rectangle rec1 = new Rectangle(rec.X - locationPins[i].Bounds.Width,
+               Rectangle pinBounds = locationPins[i].Bounds;
+               Rectangle pinArea = new Rectangle(pinBounds.X - locationPins[i].Bounds.Width,
                   locationPins[i].Bounds.Y - locationPins[i].Bounds.Height - 7, 
                   locationPins[i].Bounds.Height + 10,
                   locationPins[i].Bounds.Height + 10);
 
-               if (rec1.Contains(e.X, e.Y))
+               if (pinArea.Contains(e.X, e.Y))
                {
                   selectedLocationIndex = i;
                   if (container != null)
@@ -311,7 +311,7 @@ namespace SELRIVEX
          }
       }
 
-      private void PanImage_MouseMove(object Sender, MouseEventArgs e)
+      private void PanImage_MouseMove(object sender, MouseEventArgs e)
       {
          if (clicked) // are they clicked
          {
@@ -343,7 +343,7 @@ namespace SELRIVEX
          }
       }
 
-      private void PanImage_MouseUp(object Sender, MouseEventArgs e)
+      private void PanImage_MouseUp(object sender, MouseEventArgs e)
       {
          if (mapImage == null)
             return;
@@ -419,8 +419,7 @@ namespace SELRIVEX
          else
             yOffset = 0;
 
-         Rectangle rect1 = this.ClientRectangle;
-         Rectangle rect = new Rectangle(rect1.X, ClientRectangle.Y + yOffset, ClientRectangle.Width, ClientRectangle.Height);
+         Rectangle rect = new Rectangle(ClientRectangle.X, ClientRectangle.Y + yOffset, ClientRectangle.Width, ClientRectangle.Height);
          e.Graphics.FillRectangle(Brushes.White, ClientRectangle);
          e.Graphics.DrawImage(mapImage, rect, new Rectangle(imgX, imgY, Width, Height), GraphicsUnit.Pixel);
 
@@ -434,11 +433,11 @@ namespace SELRIVEX
 
          if (selectedLocationIndex != -1 && showCircleAroundPin)
          {
-            Rectangle rec = locationPins[selectedLocationIndex].Bounds;
-            Rectangle rec1 = new Rectangle(rec.X - rec.Width, rec.Y - rec.Height - 7 + yOffset,
-               rec.Height + 10, rec.Height + 10);
+            Rectangle pinBounds = locationPins[selectedLocationIndex].Bounds;
+            Rectangle pinArea = new Rectangle(pinBounds.X - pinBounds.Width, pinBounds.Y - pinBounds.Height - 7 + yOffset,
+               pinBounds.Height + 10, pinBounds.Height + 10);
             using (Pen pen = new Pen(Color.Yellow, 4))
-               e.Graphics.DrawEllipse(pen, rec1);
+               e.Graphics.DrawEllipse(pen, pinArea);
          }
 
          if (lineStartIdx != lineEndIdx)
