@@ -97,7 +97,7 @@ namespace SELRIVEX
         UInt32 GetPhysicalDimension(out Size size);
         UInt32 GetImageInfo(out ImageInfo info);
         UInt32 SetImageFlags(uint flags);
-        UInt32 Draw(IntPtr hdc, ref Rectangle dstRect, IntPtr NULL/*prcSrc Not used */);
+        UInt32 Draw(IntPtr hdc, ref Rectangle dstRect, IntPtr srcRect /* Not used */);
         UInt32 PushIntoSink();
         UInt32 GetThumbnail(uint thumbWidth, uint thumbHeight, out IImage thumbImage);
     }

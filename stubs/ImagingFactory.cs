@@ -37,7 +37,7 @@ namespace SELRIVEX
                 return 0;
             }
 
-            public uint Draw(IntPtr hdc, ref Rectangle dstRect, IntPtr NULL)
+            public uint Draw(IntPtr hdc, ref Rectangle dstRect, IntPtr srcRect)
             {
                 // dstRect holds left, top, right and bottom.
                 using (Graphics g = Graphics.FromHdc(hdc))
